@@ -92,7 +92,10 @@ namespace F.Input.WordEditor
             Graphics g = e.Graphics;
             // Width and height minus one keep the right and bottom edges of the border inside the
             // form.
-            g.DrawRectangle(new Pen(Color.FromArgb(60, 120, 60)), new Rectangle(new Point(0, 0), new Size(this.Width - 1, this.Height - 1)));
+            using (Pen pen = new Pen(Color.FromArgb(60, 120, 60)))
+            {
+                g.DrawRectangle(pen, new Rectangle(new Point(0, 0), new Size(this.Width - 1, this.Height - 1)));
+            }
         }
 
         public static Alert GetAlert()

@@ -60,13 +60,13 @@ namespace F.Input.WordEditor
         }
         /// <summary>
         /// Each of the three codes is added only when its "code word" line is not already in the
-        /// loaded text.
+        /// loaded text. No Wubi line is added when a character has no Wubi code.
         /// </summary>
         public static void AddNewWord(string pa) {
             Wubi wb = new Wubi(Application.StartupPath + "\\mb\\Sys\\WbBase.mb");
             string refx = "";
             string code = wb.GetWbCode(pa);
-            if (! IsExists (pa,code)){
+            if (code != "" && ! IsExists (pa,code)){
                 refx = refx + code + " " + pa + "\r\n";
             }
             code = PinyinHelper.GetPinyin(pa);

@@ -69,14 +69,14 @@ namespace F.Input.WordEditor
         /// </summary>
         private string GetOneWordWbCode(string text) {
             string ccode = "";
-            string p1 = "\\r\\n(?<title>.*) " + text + "\\r\\n";
+            string p1 = "\\r\\n(?<title>.*) " + Regex.Escape(text) + "\\r\\n";
             MatchCollection ms = Regex.Matches(TempAllWord, p1, RegexOptions.Multiline);
             if (ms.Count < 1) {
-                p1 = "\\r\\n(?<title>.*) " + text + ".+\\r\\n";
+                p1 = "\\r\\n(?<title>.*) " + Regex.Escape(text) + ".+\\r\\n";
                 ms = Regex.Matches(TempAllWord, p1, RegexOptions.Multiline);
             }
             if (ms.Count < 1) {
-                p1 = "\\r\\n(?<title>.*) .+" + text + "\\r\\n";
+                p1 = "\\r\\n(?<title>.*) .+" + Regex.Escape(text) + "\\r\\n";
                 ms = Regex.Matches(TempAllWord, p1, RegexOptions.Multiline);
             }
             foreach (Match M in ms)

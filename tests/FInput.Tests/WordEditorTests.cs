@@ -61,6 +61,14 @@ namespace F.Input.Tests
         }
 
         [Fact]
+        public void PhraseWithABracketAndNoWubiCodeGetsOnlyItsPinyin()
+        {
+            LoadDictionaries();
+            Program.AddNewWord("中(");
+            Assert.Equal("zhong( 中(\r\nz( 中(\r\n", File.ReadAllText(UserMb));
+        }
+
+        [Fact]
         public void WubiCodeFollowsThePhraseRules()
         {
             Wubi wb = new Wubi(Mb + "Sys\\WbBase.mb");
@@ -69,6 +77,8 @@ namespace F.Input.Tests
             Assert.Equal("klww", wb.GetWbCode("中国人"));
             Assert.Equal("klwp", wb.GetWbCode("中国人大家"));
             Assert.Equal("", wb.GetWbCode("中鑫"));
+            Assert.Equal("", wb.GetWbCode("中."));
+            Assert.Equal("", wb.GetWbCode("中("));
         }
 
         [Fact]

@@ -33,6 +33,7 @@ namespace F.Input.Library
                 }
                 catch { }
             }
+            rk2.Close();
         }
     }
 }

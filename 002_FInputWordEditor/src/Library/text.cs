@@ -34,7 +34,7 @@ namespace F.Input.WordEditor.Library
         /// </summary>
         public bool T(string word, string code)
         {
-            string p1 = "^"+code+" "+word+"\r\n";
+            string p1 = "^"+Regex.Escape(code)+" "+Regex.Escape(word)+"\r\n";
             MatchCollection ms = Regex.Matches(TempAllWord, p1, RegexOptions.Multiline);
             if (ms.Count > 0){
                 return true;
