@@ -8,25 +8,25 @@ namespace F.Input.WordEditor
 {
     static class Program
     {
-        public static F.Input.WordEditor.Library.Text ttt;
+        public static Text Words;
         [STAThread]
         static void Main(string[] args)
         {
-            ttt = new F.Input.WordEditor.Library.Text(Application.StartupPath +"\\mb\\Sys\\Sys.mb");
-            ttt.AppendFromFile(Application.StartupPath + "\\mb\\User\\User.mb");
-            string PP = "";
+            Words = new Text(Application.StartupPath +"\\mb\\Sys\\Sys.mb");
+            Words.AppendFromFile(Application.StartupPath + "\\mb\\User\\User.mb");
+            string text = "";
             // The arguments are joined with no separator before the mode is matched.
             foreach (string m in args)
             {
-                PP = PP + m;
+                text = text + m;
             }
-            if (PP == "")
+            if (text == "")
             {
-                bool flag;
+                bool createdNew;
                 // Named mutex allows one editor at a time. A second launch exits without showing
                 // anything.
-                Mutex mutex = new Mutex(true, "f.input.wordeditor", out flag);
-                if (flag)
+                Mutex mutex = new Mutex(true, "f.input.wordeditor", out createdNew);
+                if (createdNew)
                 {
                     Application.EnableVisualStyles();
                     Application.SetCompatibleTextRenderingDefault(false);
@@ -34,25 +34,25 @@ namespace F.Input.WordEditor
                     mutex.ReleaseMutex();
                 }
             }
-            else if (PP == "[F.Input.About]") {
-                bool flag;
-                Mutex mutex = new Mutex(true, "f.input.about", out flag);
-                if (flag) {
+            else if (text == "[F.Input.About]") {
+                bool createdNew;
+                Mutex mutex = new Mutex(true, "f.input.about", out createdNew);
+                if (createdNew) {
                     Application.EnableVisualStyles();
                     Application.SetCompatibleTextRenderingDefault(false);
                     Application.Run(new About());
                     mutex.ReleaseMutex();
                 }
             }
-            else if (PP == "[F.Input.NewWord]") {
+            else if (text == "[F.Input.NewWord]") {
                 // The phrase is converted to simplified Chinese and all spaces are removed, so "a
                 // b" becomes "ab".
-                PP = Microsoft.VisualBasic.Strings.StrConv(Clipboard.GetText(),Microsoft.VisualBasic.VbStrConv.SimplifiedChinese,0).Replace(" ","");
+                text = Microsoft.VisualBasic.Strings.StrConv(Clipboard.GetText(),Microsoft.VisualBasic.VbStrConv.SimplifiedChinese,0).Replace(" ","");
                 // Only 1 to 10 characters are accepted. Any other length exits with no message.
-                if (PP != "" && PP.Length <= 10) {
-                    AddNewWord(PP);
+                if (text != "" && text.Length <= 10) {
+                    AddNewWord(text);
                     // The success text is shown even when every code was already listed.
-                    Alert.GetAlert().ShowAlert = "[" + PP + "] 造词成功";
+                    Alert.GetAlert().ShowAlert = "[" + text + "] 造词成功";
                     Clipboard.Clear();
                     Application.Run(Alert.GetAlert ());
                 }
@@ -62,33 +62,33 @@ namespace F.Input.WordEditor
         /// Each of the three codes is added only when its "code word" line is not already in the
         /// loaded text. No Wubi line is added when a character has no Wubi code.
         /// </summary>
-        public static void AddNewWord(string pa) {
+        public static void AddNewWord(string word) {
             Wubi wb = new Wubi(Application.StartupPath + "\\mb\\Sys\\WbBase.mb");
-            string refx = "";
-            string code = wb.GetWbCode(pa);
-            if (code != "" && ! IsExists (pa,code)){
-                refx = refx + code + " " + pa + "\r\n";
+            string lines = "";
+            string code = wb.GetWbCode(word);
+            if (code != "" && ! IsExists (word,code)){
+                lines = lines + code + " " + word + "\r\n";
             }
-            code = PinyinHelper.GetPinyin(pa);
-            if (!IsExists(pa,code)) {
-                refx = refx + code + " " + pa + "\r\n";
+            code = PinyinHelper.GetPinyin(word);
+            if (!IsExists(word,code)) {
+                lines = lines + code + " " + word + "\r\n";
             }
-            code = PinyinHelper.GetShortPinyin(pa);
-            if (!IsExists(pa, code))
+            code = PinyinHelper.GetShortPinyin(word);
+            if (!IsExists(word, code))
             {
-                refx = refx + code + " " + pa + "\r\n";
+                lines = lines + code + " " + word + "\r\n";
             }
             // Saves to disk, notifies the input method, then updates the copy in memory so later
             // lookups see the new lines.
-            if (refx.Trim() != "") {
-                File.AppendAllText(Application.StartupPath + "\\mb\\User\\User.mb",refx, Encoding.Default);
-                Messager.Send(refx);
-                ttt.AppendFromString(refx);
+            if (lines.Trim() != "") {
+                File.AppendAllText(Application.StartupPath + "\\mb\\User\\User.mb",lines, Encoding.Default);
+                Messager.Send(lines);
+                Words.AppendFromString(lines);
             }
         }
         public static bool IsExists(string word, string code)
         {
-            return ttt.T(word, code);
+            return Words.Contains(word, code);
         }
     }
 }

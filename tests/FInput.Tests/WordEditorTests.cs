@@ -18,8 +18,8 @@ namespace F.Input.Tests
         private static void LoadDictionaries()
         {
             File.WriteAllText(UserMb, "");
-            Program.ttt = new Text(Mb + "Sys\\Sys.mb");
-            Program.ttt.AppendFromFile(UserMb);
+            Program.Words = new Text(Mb + "Sys\\Sys.mb");
+            Program.Words.AppendFromFile(UserMb);
         }
 
         [Fact]

@@ -32,7 +32,7 @@ namespace F.Input.WordEditor.Library
         /// True when some line is exactly "code word". The pattern needs a trailing "\r\n", so an
         /// entry on a final line with no line break is not found.
         /// </summary>
-        public bool T(string word, string code)
+        public bool Contains(string word, string code)
         {
             string p1 = "^"+Regex.Escape(code)+" "+Regex.Escape(word)+"\r\n";
             MatchCollection ms = Regex.Matches(TempAllWord, p1, RegexOptions.Multiline);
