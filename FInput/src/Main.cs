@@ -33,7 +33,7 @@ namespace F.Input
             // The stored index must fall in 0..2 to match the three combo box items.
             StartLocation.SelectedIndex = cm.StartLocation;
             WbAutoInput.Checked = cm.WbAutoInput;
-            GBGS.Checked = cm.BGGS;
+            GBGS.Checked = cm.GBGS;
         }
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace F.Input
 
         private void GBGS_CheckedChanged(object sender, EventArgs e)
         {
-            cm.BGGS = GBGS.Checked;
+            cm.GBGS = GBGS.Checked;
         }
 
         protected override void Dispose(bool disposing)

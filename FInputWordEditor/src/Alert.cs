@@ -10,7 +10,7 @@ namespace F.Input.WordEditor
     /// </summary>
     public class Alert : Form
     {
-        private static Alert mALert;
+        private static Alert mAlert;
 
 
         protected override void Dispose(bool disposing)
@@ -100,11 +100,11 @@ namespace F.Input.WordEditor
 
         public static Alert GetAlert()
         {
-            if (mALert == null)
+            if (mAlert == null)
             {
-                mALert = new Alert();
+                mAlert = new Alert();
             }
-            return mALert;
+            return mAlert;
         }
 
         private void timer1_Tick(object sender, EventArgs e)

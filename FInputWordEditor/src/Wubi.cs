@@ -11,8 +11,8 @@ namespace F.Input.WordEditor
     class Wubi
     {
         private string TempAllWord;
-        public Wubi(string ppath) {
-            TempAllWord = File.ReadAllText(ppath,Encoding.Default);
+        public Wubi(string path) {
+            TempAllWord = File.ReadAllText(path,Encoding.Default);
         }
         /// <summary>
         /// Builds a phrase code from the codes of its characters. For codes "abcd" and "efgh", two
@@ -28,63 +28,63 @@ namespace F.Input.WordEditor
             if (len == 1) {
                     return GetOneWordWbCode(text);
             }
-            string string1, string2;
+            string code1, code2;
             if (len == 2)
             {
-                    string1 = GetOneWordWbCode(text.Substring(0, 1));
-                    string2 = GetOneWordWbCode(text.Substring(1, 1));
-                    if (string1 !="" && string2 !="") {
-                        return string1.Substring(0, 2) + string2.Substring(0, 2);
+                    code1 = GetOneWordWbCode(text.Substring(0, 1));
+                    code2 = GetOneWordWbCode(text.Substring(1, 1));
+                    if (code1 !="" && code2 !="") {
+                        return code1.Substring(0, 2) + code2.Substring(0, 2);
                     }
                     return "";
                
             }
-            string string3;
+            string code3;
             if (len == 3)
             {
-                    string1 = GetOneWordWbCode(text.Substring(0, 1));
-                    string2 = GetOneWordWbCode(text.Substring(1, 1));
-                    string3 = GetOneWordWbCode(text.Substring(2, 1));
-                    if (string1 != "" && string2 != "" && string3 !="") {
-                        return string1.Substring(0, 1) + string2.Substring(0, 1) + string3.Substring(0, 2);
+                    code1 = GetOneWordWbCode(text.Substring(0, 1));
+                    code2 = GetOneWordWbCode(text.Substring(1, 1));
+                    code3 = GetOneWordWbCode(text.Substring(2, 1));
+                    if (code1 != "" && code2 != "" && code3 !="") {
+                        return code1.Substring(0, 1) + code2.Substring(0, 1) + code3.Substring(0, 2);
                     }
                     return "";
                
             }
-            string string4;
-            string1 = GetOneWordWbCode(text.Substring(0, 1));
-            string2 = GetOneWordWbCode(text.Substring(1, 1));
-            string3 = GetOneWordWbCode(text.Substring(2, 1));
-            string4 = GetOneWordWbCode(text.Substring(text.Length - 1, 1));
-            if (string1 != "" && string2 != "" && string3 != "" && string4 != "") {
-                return string1.Substring(0, 1) + string2.Substring(0, 1) + string3.Substring(0, 1) + string4.Substring(0, 1);
+            string code4;
+            code1 = GetOneWordWbCode(text.Substring(0, 1));
+            code2 = GetOneWordWbCode(text.Substring(1, 1));
+            code3 = GetOneWordWbCode(text.Substring(2, 1));
+            code4 = GetOneWordWbCode(text.Substring(text.Length - 1, 1));
+            if (code1 != "" && code2 != "" && code3 != "" && code4 != "") {
+                return code1.Substring(0, 1) + code2.Substring(0, 1) + code3.Substring(0, 1) + code4.Substring(0, 1);
             }
             return "";
         }
         /// <summary>
         /// Tries three searches in turn: an exact match on the character part, then a part that
         /// starts with the character, then one that ends with it. Each needs a preceding "\r\n", so
-        /// the first line of the file never matches. The greedy title takes everything before the
+        /// the first line of the file never matches. The greedy code takes everything before the
         /// last space on the line.
         /// </summary>
         private string GetOneWordWbCode(string text) {
             string ccode = "";
-            string p1 = "\\r\\n(?<title>.*) " + Regex.Escape(text) + "\\r\\n";
-            MatchCollection ms = Regex.Matches(TempAllWord, p1, RegexOptions.Multiline);
+            string pattern = "\\r\\n(?<code>.*) " + Regex.Escape(text) + "\\r\\n";
+            MatchCollection ms = Regex.Matches(TempAllWord, pattern, RegexOptions.Multiline);
             if (ms.Count < 1) {
-                p1 = "\\r\\n(?<title>.*) " + Regex.Escape(text) + ".+\\r\\n";
-                ms = Regex.Matches(TempAllWord, p1, RegexOptions.Multiline);
+                pattern = "\\r\\n(?<code>.*) " + Regex.Escape(text) + ".+\\r\\n";
+                ms = Regex.Matches(TempAllWord, pattern, RegexOptions.Multiline);
             }
             if (ms.Count < 1) {
-                p1 = "\\r\\n(?<title>.*) .+" + Regex.Escape(text) + "\\r\\n";
-                ms = Regex.Matches(TempAllWord, p1, RegexOptions.Multiline);
+                pattern = "\\r\\n(?<code>.*) .+" + Regex.Escape(text) + "\\r\\n";
+                ms = Regex.Matches(TempAllWord, pattern, RegexOptions.Multiline);
             }
-            foreach (Match M in ms)
+            foreach (Match m in ms)
             {
-                GroupCollection gc = M.Groups;
-                if (gc["title"].ToString().Trim() != "")
+                GroupCollection gc = m.Groups;
+                if (gc["code"].ToString().Trim() != "")
                 {
-                    ccode = ccode + gc["title"].ToString();
+                    ccode = ccode + gc["code"].ToString();
                     return ccode;
                 }
             }

@@ -10,19 +10,19 @@ namespace F.Input.Library
     public class ConfigManager
     {
         /// <summary>
-        /// Five entries in fixed order: Autorun, StartMin, StartLocation, WbAutoInput, BGGS. Each
+        /// Five entries in fixed order: Autorun, StartMin, StartLocation, WbAutoInput, GBGS. Each
         /// property below reads and writes only its own index.
         /// </summary>
         public string[] Setting;
         private string ConfigFilePath;
 
-        public ConfigManager(string p)
+        public ConfigManager(string path)
         {
-            ConfigFilePath = p;
-            byte[] c = File.ReadAllBytes(ConfigFilePath);
+            ConfigFilePath = path;
+            byte[] data = File.ReadAllBytes(ConfigFilePath);
             // The bytes are decoded before splitting, so the comma separator only appears in the
             // decoded text.
-            Setting = Encoder.GetEncoder().Decode(c).Split(new char[] { ',' });
+            Setting = Encoder.GetEncoder().Decode(data).Split(new char[] { ',' });
             // With fewer than five entries, the whole array is replaced by defaults. For example,
             // an empty file splits into one entry and falls back.
             if (Setting.Length < 5)
@@ -80,7 +80,7 @@ namespace F.Input.Library
             }
         }
 
-        public bool BGGS
+        public bool GBGS
         {
             set
             {

@@ -11,16 +11,16 @@ namespace F.Input.Library
         /// Adds or removes the named value under the LocalMachine Run key. Writing there normally
         /// needs administrator rights, and any failure is swallowed without notice.
         /// </summary>
-        public static void Set(bool Started, string name, string path)
+        public static void Set(bool started, string name, string path)
         {
-            RegistryKey rk = Registry.LocalMachine;
-            RegistryKey rk2 = rk.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
-            if (Started == true)
+            RegistryKey localMachine = Registry.LocalMachine;
+            RegistryKey runKey = localMachine.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
+            if (started)
             {
                 try
                 {
-                    rk2.SetValue(name, path);
-                    rk.Close();
+                    runKey.SetValue(name, path);
+                    localMachine.Close();
                 }
                 catch { }
             }
@@ -28,12 +28,12 @@ namespace F.Input.Library
             {
                 try
                 {
-                    rk2.DeleteValue(name);
-                    rk.Close();
+                    runKey.DeleteValue(name);
+                    localMachine.Close();
                 }
                 catch { }
             }
-            rk2.Close();
+            runKey.Close();
         }
     }
 }

@@ -34,8 +34,8 @@ namespace F.Input.WordEditor.Library
         /// </summary>
         public bool Contains(string word, string code)
         {
-            string p1 = "^"+Regex.Escape(code)+" "+Regex.Escape(word)+"\r\n";
-            MatchCollection ms = Regex.Matches(TempAllWord, p1, RegexOptions.Multiline);
+            string pattern = "^"+Regex.Escape(code)+" "+Regex.Escape(word)+"\r\n";
+            MatchCollection ms = Regex.Matches(TempAllWord, pattern, RegexOptions.Multiline);
             if (ms.Count > 0){
                 return true;
             }
