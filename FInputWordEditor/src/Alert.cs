@@ -81,7 +81,6 @@ namespace F.Input.WordEditor
 		#endregion
 
         private Alert()
-            : base()
         {
             InitializeComponent();
 

@@ -68,7 +68,6 @@ namespace F.Input.WordEditor
         /// last space on the line.
         /// </summary>
         private string GetOneWordWbCode(string text) {
-            string ccode = "";
             string pattern = "\\r\\n(?<code>.*) " + Regex.Escape(text) + "\\r\\n";
             MatchCollection ms = Regex.Matches(TempAllWord, pattern, RegexOptions.Multiline);
             if (ms.Count < 1) {
@@ -84,8 +83,7 @@ namespace F.Input.WordEditor
                 GroupCollection gc = m.Groups;
                 if (gc["code"].ToString().Trim() != "")
                 {
-                    ccode = ccode + gc["code"].ToString();
-                    return ccode;
+                    return gc["code"].ToString();
                 }
             }
             return "";

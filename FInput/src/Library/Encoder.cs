@@ -20,7 +20,7 @@ namespace F.Input.Library
             {
                 // The XOR result is cast to a byte, so only the low eight bits of the key affect
                 // the output. Applying the same XOR twice restores the original bytes.
-                b[i] = (byte)((int)b[i] ^ key);
+                b[i] = (byte)(b[i] ^ key);
             }
             return b;
         }
@@ -31,7 +31,7 @@ namespace F.Input.Library
             int l = b.Length;
             for (int i = 0; i < l; i++)
             {
-                b[i] = (byte)((int)b[i] ^ key);
+                b[i] = (byte)(b[i] ^ key);
             }
             return Encoding.ASCII.GetString(b);
         }

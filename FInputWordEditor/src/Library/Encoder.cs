@@ -11,11 +11,6 @@ namespace F.Input.WordEditor.Library
         private int key = 123;
         private static Encoder mEncoder;
 
-        public Encoder()
-        {
-            
-        }
-
         public byte[] Encode(string text)
         {
             byte[] data = Encoding.Default.GetBytes(text);
@@ -30,16 +25,14 @@ namespace F.Input.WordEditor.Library
         /// <summary>
         /// Changes the passed array in place.
         /// </summary>
-        public string  Decode(byte[] 	 b)
+        public string Decode(byte[] b)
         {
             int len = b.Length;
             for (int i = 0; i < len; i++)
             {
                 b[i] = (byte)(b[i] ^ key);
             }
-            string text = Encoding.Default.GetString (b);
-
-            return text ;
+            return Encoding.Default.GetString(b);
         }
 
         public static Encoder GetEncoder()

@@ -47,7 +47,7 @@ namespace F.Input.WordEditor.Library
         }
         public static string SToT(string ptext)
         {
-            return Microsoft.VisualBasic.Strings.StrConv(ptext, Microsoft.VisualBasic.VbStrConv.TraditionalChinese, 0); ;
+            return Microsoft.VisualBasic.Strings.StrConv(ptext, Microsoft.VisualBasic.VbStrConv.TraditionalChinese, 0);
         }
         /// <summary>
         /// ASCIIEncoding turns any non-ASCII character into '?', so every such character gives 63.
@@ -55,8 +55,7 @@ namespace F.Input.WordEditor.Library
         public static int  Asc(string character) {
             if (character.Length == 1){
                 ASCIIEncoding asciiEncoding = new ASCIIEncoding();
-                 int _intAsciiCode = (int)asciiEncoding.GetBytes(character)[0];
-                 return _intAsciiCode;
+                 return asciiEncoding.GetBytes(character)[0];
              }
              else{
                  throw new Exception("Character is not valid.");
